@@ -32,7 +32,7 @@ public class Mainmenu : MonoBehaviour {
 	    
 		// On Android the back key reports as Escape. It slides the buttons down and brings in the
 		// exit confirmation.
-		if (Input.GetKey(KeyCode.Escape))
+		if (tick && Input.GetKey(KeyCode.Escape))
 		 {
 			iTween.MoveTo(GameObject.Find ("Buttons"),iTween.Hash( 
 			                                             "y",-4.78f,"speed",8f, "islocal",true, "easetype",iTween.EaseType.spring));	
@@ -65,7 +65,7 @@ public class Mainmenu : MonoBehaviour {
 		// Restore tick, which showing the exit confirmation cleared.
 		tick=true;
 		iTween.MoveTo(GameObject.Find ("Buttons"),iTween.Hash( 
-		                                                     "y",-0.1f,"speed",7f, "islocal",true , "easetype",iTween.EaseType.spring));	
+		                                                     "x",0f,"y",-0.1f,"speed",7f, "islocal",true , "easetype",iTween.EaseType.spring));	
 		// Move the exit confirmation back up to y 19.7 while the buttons return.
 		iTween.MoveTo(GameObject.Find ("ExitScreen"),iTween.Hash( 
 		                                                        "x",-0.99f,"y",19.7f,"time",1f,"delay",0.1f, "islocal",true,"easetype",iTween.EaseType.easeOutBack));

@@ -84,6 +84,11 @@ public class GameTests
 		Host.Wait (2);
 		Assert.Equal ("(0, -0.1, 0)", At ("Buttons"));
 		Assert.Equal ("(-0.99, 19.7, 0)", At ("ExitScreen"));
+		menu.SendMessage ("exitBtn");
+		Host.Wait (2);
+		menu.SendMessage ("noBtn");
+		Host.Wait (2);
+		Assert.Equal ("(0, -0.1, 0)", At ("Buttons"));
 	}
 
 	[Fact]
